@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class TurnLeftButtonGUI : MonoBehaviour {
+    public Transform FrontLeftWheel;
+
+    public Transform FrontRightWheel;
+
+   
+    public string ButtonName;
+    public string ButtonName2;
+
+    public TurnLeftButtonGUI() {
+         
+		ButtonName = "LF";
+        ButtonName2 = "RF";
+    }
+
+    void OnGUI(){
+
+        
+        if (GUI.Button (new Rect (Screen.width / 2,Screen.height / 2, 100, 100), ButtonName)) {
+
+            // Set the left hand wheel's turn amount to -40 degrees
+            int camheight2 = -40;
+            var camerashigh2 = FrontLeftWheel.localEulerAngles;
+            camerashigh2.y = camheight2;
+
+            FrontLeftWheel.localEulerAngles = camerashigh2;
+
+            // Set the right hand wheel's turn amount to -40 degrees
+            int camheight = -40;
+            var camerashigh = FrontRightWheel.localEulerAngles;
+            camerashigh.y = camheight;
+
+            FrontRightWheel.localEulerAngles = camerashigh;
+        }
+
+        if (GUI.Button (new Rect (Screen.width / 2 + 40,Screen.height / 2, 100, 100), ButtonName2)) {
+
+            // Set the left hand wheel's turn amount to 40 degrees
+            int camheight2 = 40;
+            var camerashigh2 = FrontLeftWheel.localEulerAngles;
+            camerashigh2.y = camheight2;
+            FrontLeftWheel.localEulerAngles = camerashigh2;
+
+            // Set the right hand wheel's turn amount to 40 degrees
+            int camheight = 40;
+            var camerashigh = FrontRightWheel.localEulerAngles;
+            camerashigh.y = camheight;
+            FrontRightWheel.localEulerAngles = camerashigh;
+        }
+    }
+}
