@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarMain : MonoBehaviour {
+	public static float AxisH;
+	public static float AxisV;
+}
