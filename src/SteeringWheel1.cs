@@ -117,13 +117,13 @@ public class SteeringWheel1 : MonoBehaviour {
 					wheelAngle += temp;
 				}
 			}
+		}
 				if(wheelAngle > 20f){
 				// Set the left hand wheel's turn amount to -40 degrees
 					var camerasButton2 = FrontLeftWheel.localEulerAngles;
 					var camerasHeightButton2 = -40;
 					camerasButton2.y = camerasHeightButton2;
 					FrontLeftWheel.localEulerAngles = camerasButton2;
-				}
 				
 					// Set the right hand wheel's turn amount to -40 degrees
 					var camerasButton = FrontRightWheel.localEulerAngles;
@@ -140,7 +140,6 @@ public class SteeringWheel1 : MonoBehaviour {
 					var camerasHeightButton2w = 40;
 					camerasButton2w.y = camerasHeightButton2w;
 					FrontLeftWheel.localEulerAngles = camerasButton2w;
-				}
 				
 					// Set the right hand wheel's turn amount to 40 degrees
 					var camerasButtonw = FrontRightWheel.localEulerAngles;
@@ -148,6 +147,7 @@ public class SteeringWheel1 : MonoBehaviour {
 					
 					camerasButtonw.y = camerasHeightButtonw;
 					FrontRightWheel.localEulerAngles = camerasButtonw;
+				}
 	}
 
 	void OnGUI(){

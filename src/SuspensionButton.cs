@@ -25,9 +25,9 @@ public class SuspensionButton : MonoBehaviour {
 			else{
 				
 				guiTexture.texture = TurnRightNot;
-			}
 				FrontLeftWheel.suspensionDistance = 0.1f;//normal wheels travel
 				FrontRightWheel.suspensionDistance = 0.1f;
+			}
 		}       
 	}
 }

@@ -4,17 +4,17 @@ public class TimeDelay : MonoBehaviour {
 	
 	public GameObject NitroBoostButton;
 	
-	int seconds;
+	float seconds;
 	
 	public TimeDelay(){
 		seconds = 5;
 		
 	}
 	
-	// Use this for initialization
-	void Start (){
+	// Update is called once per frame
+	void Update (){
 		
-		seconds = (int)(seconds - 1 * Time.deltaTime);
+		seconds = seconds - 1 * Time.deltaTime;
 		if (seconds <= 0){
 			NitroBoostButton.gameObject.SetActive(false);
 			

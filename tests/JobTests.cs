@@ -55,6 +55,61 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void SteeringWheelTurnsTheFrontWheels() {
+		MonoBehaviour wheel = Scene(typeof(SteeringWheel1));
+		((SteeringWheel1)wheel).maximumAngle = 100;
+		Touch(TouchPhase.Began, 500, 303);
+		Touch(TouchPhase.Moved, 400, 203);
+		Assert.Equal(0, SteeringWheel1.GetAngle());
+		// The wheel's centre is at (1077, 203) on the 1280x720 screen.
+		Touch(TouchPhase.Began, 1077, 303);
+		Touch(TouchPhase.Moved, 977, 203);
+		Assert.Equal(90, SteeringWheel1.GetAngle(), 3);
+		Assert.Equal(-40, Field(wheel, "FrontLeftWheel").localEulerAngles.y);
+		Assert.Equal(-40, Field(wheel, "FrontRightWheel").localEulerAngles.y);
+		Touch(TouchPhase.Moved, 1077, 103);
+		Assert.Equal(100, SteeringWheel1.GetAngle());
+		Touch(TouchPhase.Ended, 1077, 103);
+		Input.touches = new Touch[0];
+		for (int frame = 0; frame < 40; frame++)
+			Engine.Frame();
+		Assert.Equal(0, SteeringWheel1.GetAngle());
+		Assert.Equal(0, Field(wheel, "FrontLeftWheel").localEulerAngles.y);
+		Assert.Equal(0, Field(wheel, "FrontRightWheel").localEulerAngles.y);
+		Touch(TouchPhase.Began, 1077, 303);
+		Touch(TouchPhase.Moved, 1177, 203);
+		Assert.Equal(-90, SteeringWheel1.GetAngle(), 3);
+		Assert.Equal(40, Field(wheel, "FrontLeftWheel").localEulerAngles.y);
+		Assert.Equal(40, Field(wheel, "FrontRightWheel").localEulerAngles.y);
+	}
+
+	[Fact]
+	public void SuspensionButtonRaisesTheFrontWheels() {
+		SuspensionButton button = (SuspensionButton)Scene(typeof(SuspensionButton));
+		button.FrontLeftWheel = new GameObject("FrontLeftWheel").AddComponent<WheelCollider>();
+		button.FrontRightWheel = new GameObject("FrontRightWheel").AddComponent<WheelCollider>();
+		Touch(TouchPhase.Began, 150, 150);
+		Assert.Equal(2, button.FrontLeftWheel.suspensionDistance);
+		Assert.Equal(2, button.FrontRightWheel.suspensionDistance);
+		Assert.Equal("TurnRightTexture", button.guiTexture.texture.name);
+		Touch(TouchPhase.Began, 250, 150);
+		Assert.Equal(0.1f, button.FrontLeftWheel.suspensionDistance);
+		Assert.Equal(0.1f, button.FrontRightWheel.suspensionDistance);
+		Assert.Equal("TurnRightNot", button.guiTexture.texture.name);
+	}
+
+	[Fact]
+	public void NitroBoostButtonIsHiddenAfterFiveSeconds() {
+		MonoBehaviour timer = Scene(typeof(TimeDelay));
+		for (int frame = 0; frame < 290; frame++)
+			Engine.Frame();
+		Check(timer, true, "NitroBoostButton");
+		for (int frame = 0; frame < 20; frame++)
+			Engine.Frame();
+		Check(timer, false, "NitroBoostButton");
+	}
+
+	[Fact]
 	public void SwitchViewButtonShowsTheNextCameraView() {
 		SwitchViewButton button = (SwitchViewButton)Scene(typeof(SwitchViewButton), "", "CamFreeViewScriptBus CamFreeViewScriptCar");
 		button.MainCamera = new GameObject("Camera").AddComponent<CameraControl>();
