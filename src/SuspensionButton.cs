@@ -22,7 +22,7 @@ public class SuspensionButton : MonoBehaviour {
 				FrontLeftWheel.suspensionDistance = 2f;
 				FrontRightWheel.suspensionDistance = 2f;
 			}
-			else{
+			else if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 				
 				guiTexture.texture = TurnRightNot;
 				FrontLeftWheel.suspensionDistance = 0.1f;//normal wheels travel

@@ -21,15 +21,15 @@ public class TurnLeftButton : MonoBehaviour {
         
         touchCount++;
         guiTexture.texture = TurnLeftTexture;
-		CarMain.AxisH = 0;
+		CarMain.AxisH = -1;
 		
       }
-	else{
+	else if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 		
 		guiTexture.texture = TurnLeftNot;
-	}
 	 
-      CarMain.AxisH = 1;
+      CarMain.AxisH = 0;
+	}
     }
     
   }

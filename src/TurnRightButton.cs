@@ -24,11 +24,11 @@ public class TurnRightButton : MonoBehaviour {
 		CarMain.AxisH = 1;
 		
       }
-	  else{
+	  else if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 		  
       guiTexture.texture = TurnRightNot;
-      }
       CarMain.AxisH = 0;
+      }
     }
   }
 }

@@ -57,6 +57,8 @@ public class VehicleEnterCar : MonoBehaviour {
 			MyVehicleCamera.gameObject.SetActive(true);
 			EnterVehicleButton.gameObject.SetActive(false);
 			
+			ExitVehicleButton.gameObject.SetActive(true);
+			Driver.gameObject.SetActive(true);
 		}
         }
 }

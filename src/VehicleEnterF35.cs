@@ -62,6 +62,9 @@ if (Input.GetKeyDown("r")){
 			MyVehicleCameraF35.gameObject.SetActive(true);
 			EnterVehicleButtonF35.gameObject.SetActive(false);
 			
+			ExitVehicleButtonF35.gameObject.SetActive(true);
+			Driver.gameObject.SetActive(true);
+			ControlsF35.gameObject.SetActive(true);
 		}
 
 			

@@ -57,6 +57,10 @@ public class VehicleExit : MonoBehaviour {
 			MyPlayer.gameObject.SetActive(true);
 			FpsControls.gameObject.SetActive(true);
 			
+			ExitVehicleButton.gameObject.SetActive(false);
+			Driver.gameObject.SetActive(false);
+			MovePlayer.gameObject.SetActive(true);
+			MyPlayer.position = cc.position;
 		}
         }
 }

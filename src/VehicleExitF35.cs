@@ -71,6 +71,11 @@ public class VehicleExitF35 : MonoBehaviour {
 			MyPlayer.gameObject.SetActive(true);
 			FpsControls.gameObject.SetActive(true);
 			
+			ExitVehicleButton.gameObject.SetActive(false);
+			Driver.gameObject.SetActive(false);
+			MovePlayer.gameObject.SetActive(true);
+			ControlsF35.gameObject.SetActive(false);
+			MyPlayer.position = this.VehicleExit.position;
 		}
         }
 }

@@ -92,7 +92,11 @@ public class JobTests {
 		Assert.Equal(2, button.FrontLeftWheel.suspensionDistance);
 		Assert.Equal(2, button.FrontRightWheel.suspensionDistance);
 		Assert.Equal("TurnRightTexture", button.guiTexture.texture.name);
+		Touch(TouchPhase.Stationary, 150, 150);
 		Touch(TouchPhase.Began, 250, 150);
+		Assert.Equal(2, button.FrontLeftWheel.suspensionDistance);
+		Assert.Equal("TurnRightTexture", button.guiTexture.texture.name);
+		Touch(TouchPhase.Ended, 150, 150);
 		Assert.Equal(0.1f, button.FrontLeftWheel.suspensionDistance);
 		Assert.Equal(0.1f, button.FrontRightWheel.suspensionDistance);
 		Assert.Equal("TurnRightNot", button.guiTexture.texture.name);
@@ -144,16 +148,18 @@ public class JobTests {
 	}
 
 	[Theory]
-	[InlineData(typeof(TurnLeftButton), "TurnLeftTexture", "TurnLeftNot", 1)]
-	[InlineData(typeof(TurnRightButton), "TurnRightTexture", "TurnRightNot", 0)]
-	public void TurnButtonsShowTheirPress(Type script, string pressed, string notPressed, float axisH) {
+	[InlineData(typeof(TurnLeftButton), "TurnLeftTexture", "TurnLeftNot", -1)]
+	[InlineData(typeof(TurnRightButton), "TurnRightTexture", "TurnRightNot", 1)]
+	public void TurnButtonsTurnWhileHeld(Type script, string pressed, string notPressed, float axisH) {
 		MonoBehaviour button = Scene(script);
-		CarMain.AxisH = 0.5f;
 		Touch(TouchPhase.Began, 150, 150);
+		Touch(TouchPhase.Stationary, 150, 150);
+		Touch(TouchPhase.Began, 250, 150);
 		Assert.Equal(pressed, button.guiTexture.texture.name);
 		Assert.Equal(axisH, CarMain.AxisH);
-		Touch(TouchPhase.Began, 250, 150);
+		Touch(TouchPhase.Ended, 150, 150);
 		Assert.Equal(notPressed, button.guiTexture.texture.name);
+		Assert.Equal(0, CarMain.AxisH);
 	}
 
 	[Fact]
@@ -169,7 +175,8 @@ public class JobTests {
 		Assert.Equal(40, Field(buttons, "FrontRightWheel").localEulerAngles.y);
 	}
 
-	// Jobs 9 to 12: a click outside the button changes nothing, a click on it shows and hides what it should and moves the player.
+	// Jobs 9 to 12: a click outside the button, or another key, changes nothing; a click on it, or the key r where x is -1,
+	// shows and hides what it should and moves the player.
 	[Theory]
 	[InlineData(typeof(VehicleEnterCar), "EnterVehicleButton", 540, 260, "MyPlayer", "VehicleEnter",
 		"MyVehicleCamera ExitVehicleButton Driver", "MyPlayer FpsControls MovePlayer EnterVehicleButton")]
@@ -179,24 +186,32 @@ public class JobTests {
 		"MyPlayer FpsControls MovePlayer", "MyVehicleCamera ExitVehicleButton Driver")]
 	[InlineData(typeof(VehicleExitF35), "ExitVehicleButton", 10, 10, "MyPlayer", "VehicleExit",
 		"MyPlayer FpsControls MovePlayer", "MyVehicleCamera ExitVehicleButton Driver VehicleEngine ControlsF35")]
+	[InlineData(typeof(VehicleExit), "ExitVehicleButton", -1, 0, "MyPlayer", "cc",
+		"MyPlayer FpsControls MovePlayer", "MyVehicleCamera ExitVehicleButton Driver")]
+	[InlineData(typeof(VehicleExitF35), "ExitVehicleButton", -1, 0, "MyPlayer", "VehicleExit",
+		"MyPlayer FpsControls MovePlayer", "MyVehicleCamera ExitVehicleButton Driver VehicleEngine ControlsF35")]
 	public void VehicleButtonsClicked(Type script, string button, float x, float y, string player, string spot, string shown, string hidden) {
 		MonoBehaviour s = Scene(script, button, shown);
 		Field(s, spot).position = new Vector3(1, 2, 3);
+		if (x < 0)
+			Input.keyDown = "x";
 		Click(x + 250, y + 250);
 		Check(s, false, shown);
 		Check(s, true, hidden);
-		Click(x, y);
+		if (x < 0)
+			Input.keyDown = "r";
+		else
+			GUI.click = new Vector2(x, y);
+		Engine.Frame();
 		Check(s, true, shown);
 		Check(s, false, hidden);
 		Assert.Equal(new Vector3(1, 2, 3), Field(s, player).position);
 	}
 
-	// Jobs 9 to 12: the key r does part of what the button does; another key does nothing.
+	// Jobs 9 and 10: the key r does part of what the button does; another key does nothing.
 	[Theory]
 	[InlineData(typeof(VehicleEnterCar), "EnterVehicleButton", "MyVehicleCamera", "MyPlayer FpsControls EnterVehicleButton")]
 	[InlineData(typeof(VehicleEnterF35), "EnterVehicleButtonF35", "MyVehicleCameraF35 VehicleEngineF35", "MyPlayerF35 FpsControlsF35 EnterVehicleButtonF35")]
-	[InlineData(typeof(VehicleExit), "ExitVehicleButton", "MyPlayer FpsControls", "MyVehicleCamera")]
-	[InlineData(typeof(VehicleExitF35), "ExitVehicleButton", "MyPlayer FpsControls", "MyVehicleCamera VehicleEngine")]
 	public void VehicleButtonsKeyR(Type script, string button, string shown, string hidden) {
 		MonoBehaviour s = Scene(script, button, shown);
 		Input.keyDown = "x";
