@@ -42,17 +42,15 @@ public class SteeringWheel1 : MonoBehaviour {
 						wheelBeingHeld = false;
 						
 						// Set the front left wheel to its default angle
-						var camerasRenHorFL = FrontLeftWheel.localEulerAngles;
-						var camerasRenHeight = 0;
-						camerasRenHorFL.y = camerasRenHeight;
-						FrontLeftWheel.localEulerAngles = camerasRenHorFL;
+						var leftAngles = FrontLeftWheel.localEulerAngles;
+						leftAngles.y = 0;
+						FrontLeftWheel.localEulerAngles = leftAngles;
 						
 						// Set the front right wheel to its default angle
-						var camerasRenHorFLw = FrontRightWheel.localEulerAngles;
-						var camerasRenHeightw = 0;
+						var rightAngles = FrontRightWheel.localEulerAngles;
 						
-						camerasRenHorFLw.y = camerasRenHeightw;
-						FrontRightWheel.localEulerAngles = camerasRenHorFLw;
+						rightAngles.y = 0;
+						FrontRightWheel.localEulerAngles = rightAngles;
 					}
 				}
 			}	
@@ -88,65 +86,59 @@ public class SteeringWheel1 : MonoBehaviour {
 			}
 			if(!Mathf.Approximately(0,wheelAngle)){
 				
-				var temp = wheelFreeSpeed * Time.deltaTime;
+				var step = wheelFreeSpeed * Time.deltaTime;
 				
-				if(Mathf.Abs(temp) > Mathf.Abs(wheelAngle)){
+				if(Mathf.Abs(step) > Mathf.Abs(wheelAngle)){
 					wheelAngle = 0;
 					
 					// Set the front left wheel to its default angle
-						var camerasButtonFL = FrontLeftWheel.localEulerAngles;
-						var camerasHeightFL = 0;
-						camerasButtonFL.y = camerasHeightFL;
-						FrontLeftWheel.localEulerAngles = camerasButtonFL;
+						var leftAngles = FrontLeftWheel.localEulerAngles;
+						leftAngles.y = 0;
+						FrontLeftWheel.localEulerAngles = leftAngles;
 						
 						// Set the front right wheel to its default angle
-						var camerasButtonFLR = FrontRightWheel.localEulerAngles;
-						var camerasHeightFLR = 0;
+						var rightAngles = FrontRightWheel.localEulerAngles;
 						
-						camerasButtonFLR.y = camerasHeightFLR;
-						FrontRightWheel.localEulerAngles = camerasButtonFLR;	
+						rightAngles.y = 0;
+						FrontRightWheel.localEulerAngles = rightAngles;	
 					
 					return;
 				}
 				
 				if(wheelAngle > 0){
-					wheelAngle -= temp;
+					wheelAngle -= step;
 				}
 				else
 				{
-					wheelAngle += temp;
+					wheelAngle += step;
 				}
 			}
 		}
 				if(wheelAngle > 20f){
 				// Set the left hand wheel's turn amount to -40 degrees
-					var camerasButton2 = FrontLeftWheel.localEulerAngles;
-					var camerasHeightButton2 = -40;
-					camerasButton2.y = camerasHeightButton2;
-					FrontLeftWheel.localEulerAngles = camerasButton2;
+					var leftAngles = FrontLeftWheel.localEulerAngles;
+					leftAngles.y = -40;
+					FrontLeftWheel.localEulerAngles = leftAngles;
 				
 					// Set the right hand wheel's turn amount to -40 degrees
-					var camerasButton = FrontRightWheel.localEulerAngles;
-					var camerasHeightButton = -40;
+					var rightAngles = FrontRightWheel.localEulerAngles;
 					
-					camerasButton.y = camerasHeightButton;
-					FrontRightWheel.localEulerAngles = camerasButton;
+					rightAngles.y = -40;
+					FrontRightWheel.localEulerAngles = rightAngles;
 		}
 			
 			
 			if(wheelAngle < -20f){
 				// Set the left hand wheel's turn amount to 40 degrees
-					var camerasButton2w = FrontLeftWheel.localEulerAngles;
-					var camerasHeightButton2w = 40;
-					camerasButton2w.y = camerasHeightButton2w;
-					FrontLeftWheel.localEulerAngles = camerasButton2w;
+					var leftAngles = FrontLeftWheel.localEulerAngles;
+					leftAngles.y = 40;
+					FrontLeftWheel.localEulerAngles = leftAngles;
 				
 					// Set the right hand wheel's turn amount to 40 degrees
-					var camerasButtonw = FrontRightWheel.localEulerAngles;
-					var camerasHeightButtonw = 40;
+					var rightAngles = FrontRightWheel.localEulerAngles;
 					
-					camerasButtonw.y = camerasHeightButtonw;
-					FrontRightWheel.localEulerAngles = camerasButtonw;
+					rightAngles.y = 40;
+					FrontRightWheel.localEulerAngles = rightAngles;
 				}
 	}
 
