@@ -21,33 +21,29 @@ public class TurnLeftButtonGUI : MonoBehaviour {
         if (GUI.Button (new Rect (Screen.width / 2,Screen.height / 2, 100, 100), ButtonName)) {
 
             // Set the left hand wheel's turn amount to -40 degrees
-            int camheight2 = -40;
-            var camerashigh2 = FrontLeftWheel.localEulerAngles;
-            camerashigh2.y = camheight2;
+            var leftAngles = FrontLeftWheel.localEulerAngles;
+            leftAngles.y = -40;
 
-            FrontLeftWheel.localEulerAngles = camerashigh2;
+            FrontLeftWheel.localEulerAngles = leftAngles;
 
             // Set the right hand wheel's turn amount to -40 degrees
-            int camheight = -40;
-            var camerashigh = FrontRightWheel.localEulerAngles;
-            camerashigh.y = camheight;
+            var rightAngles = FrontRightWheel.localEulerAngles;
+            rightAngles.y = -40;
 
-            FrontRightWheel.localEulerAngles = camerashigh;
+            FrontRightWheel.localEulerAngles = rightAngles;
         }
 
         if (GUI.Button (new Rect (Screen.width / 2 + 40,Screen.height / 2, 100, 100), ButtonName2)) {
 
             // Set the left hand wheel's turn amount to 40 degrees
-            int camheight2 = 40;
-            var camerashigh2 = FrontLeftWheel.localEulerAngles;
-            camerashigh2.y = camheight2;
-            FrontLeftWheel.localEulerAngles = camerashigh2;
+            var leftAngles = FrontLeftWheel.localEulerAngles;
+            leftAngles.y = 40;
+            FrontLeftWheel.localEulerAngles = leftAngles;
 
             // Set the right hand wheel's turn amount to 40 degrees
-            int camheight = 40;
-            var camerashigh = FrontRightWheel.localEulerAngles;
-            camerashigh.y = camheight;
-            FrontRightWheel.localEulerAngles = camerashigh;
+            var rightAngles = FrontRightWheel.localEulerAngles;
+            rightAngles.y = 40;
+            FrontRightWheel.localEulerAngles = rightAngles;
         }
     }
 }
