@@ -6,9 +6,9 @@ using Xunit;
 // The scripts share static state: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/jobs.md, through the real scripts on a scene played by the stand-in's frame loop.
-public class JobTests {
-	public JobTests() {
+// The real scripts on a scene played by the stand-in's frame loop.
+public class SceneTests {
+	public SceneTests() {
 		Engine.scene.Clear();
 		Input.touches = new Touch[0];
 		Time.deltaTime = 1 / 60f;
@@ -175,7 +175,7 @@ public class JobTests {
 		Assert.Equal(40, Field(buttons, "FrontRightWheel").localEulerAngles.y);
 	}
 
-	// Jobs 9 to 12: a click outside the button, or another key, changes nothing; a click on it, or the key r where x is -1,
+	// A click outside the button, or another key, changes nothing; a click on it, or the key r where x is -1,
 	// shows and hides what it should and moves the player.
 	[Theory]
 	[InlineData(typeof(VehicleEnterCar), "EnterVehicleButton", 540, 260, "MyPlayer", "VehicleEnter",
@@ -208,7 +208,7 @@ public class JobTests {
 		Assert.Equal(new Vector3(1, 2, 3), Field(s, player).position);
 	}
 
-	// Jobs 9 and 10: the key r does part of what the button does; another key does nothing.
+	// On the enter buttons the key r does part of what the button does; another key does nothing.
 	[Theory]
 	[InlineData(typeof(VehicleEnterCar), "EnterVehicleButton", "MyVehicleCamera", "MyPlayer FpsControls EnterVehicleButton")]
 	[InlineData(typeof(VehicleEnterF35), "EnterVehicleButtonF35", "MyVehicleCameraF35 VehicleEngineF35", "MyPlayerF35 FpsControlsF35 EnterVehicleButtonF35")]
